@@ -181,6 +181,10 @@ namespace XsltDbClient {
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
         private void JustOpenFile(FSWatcher w) {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) {
+                Process.Start("xdg-open", "\"" + w.File + "\"");
+                return;
+            }
             Process.Start(w.File);
         }
 
@@ -217,7 +221,7 @@ namespace XsltDbClient {
                     start = new Regex(@"<xsl:template[^>]*>", RegexOptions.Multiline);
                     ma = start.Match(newContent);
                     newContent = newContent.Substring(ma.Index + ma.Length);
-                    start = new Regex(@"</xsl:template>");
+                    start = new Regex(@"[ \t]*</xsl:template>");
                     ma = start.Match(newContent);
                     newContent = newContent.Substring(0, ma.Index);
                     break;
@@ -336,7 +340,7 @@ namespace XsltDbClient {
             w.watcher = new FileSystemWatcher(dir);
             w.watcher.EnableRaisingEvents = true;
             w.watcher.Changed += new FileSystemEventHandler(this.watcher_Changed);
-            Process.Start(w.File);
+            JustOpenFile(w);
         }
 
         private void publishToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -79,6 +79,10 @@ namespace XsltDbClient.Tests {
             return Get<ListView>(form, "lstModules");
         }
 
+        static Form1.FSWatcher Watcher(Form1 form) {
+            return Get<IDictionary>(form, "watchers").Values.Cast<Form1.FSWatcher>().Single();
+        }
+
         static string[] Column(Form1 form, int column) {
             return List(form).Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
         }
@@ -151,7 +155,7 @@ namespace XsltDbClient.Tests {
             Form1 form = Start();
             List(form).FocusedItem = List(form).Items[1];
             Get<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
-            string file = Get<IDictionary>(form, "watchers").Values.Cast<Form1.FSWatcher>().Single().File;
+            string file = Watcher(form).File;
             Assert.Equal("372.xslt", Path.GetFileName(file));
             string text = File.ReadAllText(file);
             Assert.Contains("<xsl:template match=\"/\">\n<!-- @@@", text);
@@ -167,7 +171,7 @@ namespace XsltDbClient.Tests {
         public void SavedEditReachesThePortal() {
             Form1 form = Start();
             Call(form, "OpenModule", 505);
-            string file = Get<IDictionary>(form, "watchers").Values.Cast<Form1.FSWatcher>().Single().File;
+            string file = Watcher(form).File;
             File.WriteAllText(file, File.ReadAllText(file).Replace("1 Main Street", "2 Side Street"));
             WaitFor(() => Admin.GetXsltDb(505).Contains("2 Side Street"));
             Assert.Equal("<xsl:template match=\"/\">\n  <address>2 Side Street</address>\n</xsl:template>", Admin.GetXsltDb(505));
@@ -195,7 +199,7 @@ namespace XsltDbClient.Tests {
             foreach (string item in new[] { "toolPublishAll", "PublishAlltoolStripMenuItem" }) {
                 Admin.SaveXsltDb(371, item);
                 Admin.SaveXsltDb(419, item);
-                ((ToolStripItem)typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                Get<ToolStripItem>(form, item).PerformClick();
                 Assert.Equal("Published", Row(371));
                 Assert.Equal("Published", Row(419));
             }
@@ -206,7 +210,7 @@ namespace XsltDbClient.Tests {
         public void ExitAsksWhileModulesAreOpenThenDeletesTheirFiles() {
             Form1 form = Start();
             Call(form, "OpenModule", 418);
-            string file = Get<IDictionary>(form, "watchers").Values.Cast<Form1.FSWatcher>().Single().File;
+            string file = Watcher(form).File;
             Answer("No");
             form.Close();
             Assert.False(form.IsDisposed);
@@ -230,7 +234,7 @@ namespace XsltDbClient.Tests {
             Admin.SaveXsltDb(371, original);
             Form1 form = Start();
             Call(form, "OpenModule", 371);
-            Form1.FSWatcher w = Get<IDictionary>(form, "watchers").Values.Cast<Form1.FSWatcher>().Single();
+            Form1.FSWatcher w = Watcher(form);
             w.watcher.EnableRaisingEvents = false;
             File.WriteAllText(w.File, File.ReadAllText(w.File).Replace("body", "edited"));
             Call(form, "Save", w);

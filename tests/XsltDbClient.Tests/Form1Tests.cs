@@ -62,10 +62,10 @@ namespace XsltDbClient.Tests {
         }
 
         // Starts Form1 as Program.Main does and logs in through the Login dialog.
-        static Form1 Start(string username = "admin", string password = "admin123") {
+        static Form1 Start() {
             Settings.Portal = Portal;
             Form1 form = new Form1();
-            Answer("OK", username, password);
+            Answer("OK", "admin", "admin123");
             form.Show();
             return form;
         }

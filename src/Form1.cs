@@ -215,7 +215,7 @@ namespace XsltDbClient {
                     newContent = newContent.Substring(ma.Index + ma.Length);
                     start = new Regex(@"</xsl:stylesheet>");
                     ma = start.Match(newContent);
-                    newContent = newContent.Substring(0, ma.Index);
+                    newContent = newContent.Substring(0, ma.Success ? ma.Index : newContent.Length);
                     break;
                 case XsltDbWrapper.Large:
                     start = new Regex(@"<xsl:template[^>]*>", RegexOptions.Multiline);
@@ -223,7 +223,7 @@ namespace XsltDbClient {
                     newContent = newContent.Substring(ma.Index + ma.Length);
                     start = new Regex(@"[ \t]*</xsl:template>");
                     ma = start.Match(newContent);
-                    newContent = newContent.Substring(0, ma.Index);
+                    newContent = newContent.Substring(0, ma.Success ? ma.Index : newContent.Length);
                     break;
             }
             Regex re = new Regex(@"\s*<!-- @@@[^-]*-->\n");
@@ -271,7 +271,7 @@ namespace XsltDbClient {
             foreach (FSWatcher w in watchers.Values) {
                 w.watcher.Dispose();
                 File.Delete(w.File);
-                Directory.Delete(Path.GetDirectoryName(w.File));
+                Directory.Delete(Path.GetDirectoryName(w.File), true);
             }
         }
 
@@ -294,6 +294,9 @@ namespace XsltDbClient {
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e) {
+            if (lstModules.FocusedItem == null) {
+                return;
+            }
             this.toolStripStatusLabel1.Text = "Opening...";
             this.Update();
             int ModuleID = Convert.ToInt32(lstModules.FocusedItem.Tag);
@@ -315,13 +318,12 @@ namespace XsltDbClient {
             }
             FSWatcher w = new FSWatcher();
             w.ModuleID = ModuleID;
-            watchers[ModuleID] = w;
+            string xslt = client.GetXsltDb(ModuleID);
 
             string dir = Path.GetTempFileName();
             File.Delete(dir);
             Directory.CreateDirectory(dir);
             w.File = Path.Combine(dir, ModuleID + ".xslt");
-            string xslt = client.GetXsltDb(ModuleID);
             w.Wrapper = XsltDbWrapper.None;
             if (xslt.IndexOf("<xsl:stylesheet") < 0) {
                 if (xslt.IndexOf("<xsl:template") < 0) {
@@ -338,12 +340,17 @@ namespace XsltDbClient {
                 sw.Write(xslt);
             }
             w.watcher = new FileSystemWatcher(dir);
+            w.watcher.SynchronizingObject = this;
+            watchers[ModuleID] = w;
             w.watcher.EnableRaisingEvents = true;
             w.watcher.Changed += new FileSystemEventHandler(this.watcher_Changed);
             JustOpenFile(w);
         }
 
         private void publishToolStripMenuItem_Click(object sender, EventArgs e) {
+            if (lstModules.FocusedItem == null) {
+                return;
+            }
             int ModuleID = Convert.ToInt32(lstModules.FocusedItem.Tag);
             DialogResult d = MessageBox.Show("Publish this module (ModuleID " + ModuleID + ") ?",
                 "Publish module", MessageBoxButtons.OKCancel);

@@ -95,9 +95,11 @@ namespace XsltDbClient.Tests {
             return Admin.GetXsltDbList().Select("ModuleID = '" + moduleID + "'")[0]["Status"].ToString();
         }
 
+        // Waits as the program's message loop does, which runs the watcher's events.
         static void WaitFor(Func<bool> condition) {
             for (int i = 0; i < 100 && !condition(); i++) {
                 Thread.Sleep(100);
+                Application.DoEvents();
             }
         }
 
@@ -153,6 +155,8 @@ namespace XsltDbClient.Tests {
         [Fact]
         public void OpenWritesTheWrappedModuleAndHandsItToTheEditor() {
             Form1 form = Start();
+            // A module the portal no longer has: the fetch fails, and nothing is kept for it.
+            Assert.ThrowsAny<Exception>(() => Call(form, "OpenModule", 999));
             List(form).FocusedItem = List(form).Items[1];
             Get<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
             string file = Watcher(form).File;
@@ -164,6 +168,8 @@ namespace XsltDbClient.Tests {
             Assert.Equal("Module 372 opened", Status(form));
             WaitFor(() => File.Exists(Opened) && File.ReadAllLines(Opened).Count(l => l == file) == 2);
             Assert.Equal(2, File.ReadAllLines(Opened).Count(l => l == file));
+            List(form).Items.Clear();
+            Get<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
             Close(form);
         }
 
@@ -190,6 +196,8 @@ namespace XsltDbClient.Tests {
             Get<ToolStripMenuItem>(form, "publishToolStripMenuItem").PerformClick();
             Assert.Equal("Published", Row(419));
             Assert.Equal("Module 419 published", Status(form));
+            List(form).Items.Clear();
+            Get<ToolStripMenuItem>(form, "publishToolStripMenuItem").PerformClick();
             form.Close();
         }
 
@@ -211,6 +219,7 @@ namespace XsltDbClient.Tests {
             Form1 form = Start();
             Call(form, "OpenModule", 418);
             string file = Watcher(form).File;
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(file), ".418.xslt.swp"), "an editor's swap file, while it has the module open");
             Answer("No");
             form.Close();
             Assert.False(form.IsDisposed);
@@ -225,7 +234,7 @@ namespace XsltDbClient.Tests {
         }
 
         // Each form of module XSLT: what Save sends is the edited body, without header, footer or @@@ lines;
-        // saving the same file again sends nothing.
+        // saving the same file again sends nothing; a lost closing tag leaves the body in what it sends.
         [Theory]
         [InlineData("<p>body</p>", "<p>edited</p>")]
         [InlineData("<xsl:template match=\"/\">\n  <p>body</p>\n</xsl:template>", "<xsl:template match=\"/\">\n  <p>edited</p>\n</xsl:template>")]
@@ -242,6 +251,9 @@ namespace XsltDbClient.Tests {
             Admin.SaveXsltDb(371, original);
             Call(form, "Save", w);
             Assert.Equal(original, Admin.GetXsltDb(371));
+            File.WriteAllText(w.File, File.ReadAllText(w.File).Replace("edited", "again").Replace("</xsl:template>", "").Replace("</xsl:stylesheet>", ""));
+            Call(form, "Save", w);
+            Assert.Contains("<p>again</p>", Admin.GetXsltDb(371));
             Close(form);
         }
 

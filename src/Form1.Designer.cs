@@ -42,7 +42,7 @@ namespace XsltDbClient {
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             System.Windows.Forms.ColumnHeader colTabName = new System.Windows.Forms.ColumnHeader();
             System.Windows.Forms.ColumnHeader colTabTitle = new System.Windows.Forms.ColumnHeader();
-            System.Windows.Forms.ColumnHeader colColumnTitle = new System.Windows.Forms.ColumnHeader();
+            System.Windows.Forms.ColumnHeader colModuleTitle = new System.Windows.Forms.ColumnHeader();
             System.Windows.Forms.ColumnHeader colModuleID = new System.Windows.Forms.ColumnHeader();
             this.toolStrip1.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
@@ -59,7 +59,7 @@ namespace XsltDbClient {
             this.colTabID,
             colTabName,
             colTabTitle,
-            colColumnTitle,
+            colModuleTitle,
             this.colPane,
             this.colConfigurationName,
             this.colServiceName,
@@ -91,10 +91,10 @@ namespace XsltDbClient {
             colTabTitle.Text = "Tab Title";
             colTabTitle.Width = 150;
             // 
-            // colColumnTitle
+            // colModuleTitle
             // 
-            colColumnTitle.Text = "Module Title";
-            colColumnTitle.Width = 116;
+            colModuleTitle.Text = "Module Title";
+            colModuleTitle.Width = 116;
             // 
             // colPane
             // 
